@@ -46,8 +46,7 @@ public class Game : MonoBehaviour {
 	
 	private void SetSphere(Vector3 pos, int id)
 	{
-		Object Temp = Instantiate(SpherePrefab, pos, Quaternion.identity);
-		Spheres[id] = (GameObject)Temp;
+		Spheres[id] = (GameObject)Instantiate(SpherePrefab, pos, Quaternion.identity);
 		Spheres[id].GetComponent<Sphere>().ID = id;
 	}
 	
