@@ -15,11 +15,11 @@ public class Game : MonoBehaviour {
 	void Start () {
 		sColor = new int[countX,countY];
 		Spheres = new GameObject[countX*countY];
-		int cr = 0;
+		int id = 0;
 		for (int a = 0; a<countX; a++)
 		for (int b = 0; b<countY; b++){
-			SetSphere(new Vector3(constL+a,constD+b,0),cr);
-			cr++;
+			SetSphere(new Vector3(constL+a,constD+b,0),id);
+			id++;
 		}
 		Generator();
 	}
